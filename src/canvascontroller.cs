@@ -59,9 +59,8 @@ public class canvascontroller : MonoBehaviour {
 		}
 		if (positionint == 1) {
 			tex.text = "Position: 1";
-			// Position 1 spawns at pos3 and position 3 at pos1.
-			player.transform.position = pos3.transform.position;
-			player.transform.rotation = pos3.transform.rotation;
+			player.transform.position = pos1.transform.position;
+			player.transform.rotation = pos1.transform.rotation;
 		}
 		if (positionint == 2) {
 			tex.text = "Position: 2";
@@ -70,8 +69,8 @@ public class canvascontroller : MonoBehaviour {
 		}
 		if (positionint == 3) {
 			tex.text = "Position: 3";
-			player.transform.position = pos1.transform.position;
-			player.transform.rotation = pos1.transform.rotation;
+			player.transform.position = pos3.transform.position;
+			player.transform.rotation = pos3.transform.rotation;
 		}
 		if (positionint == 4) {
 			tex.text = "Position: 4";

@@ -12,6 +12,7 @@ public class controlergui : MonoBehaviour {
 	void Start () {
 		// Saved 1 selects touch; any other value is rewritten to 0, VR head tracking.
 		if (PlayerPrefs.GetInt ("controller") == 1) {
+			cont = true;
 			GetComponent<CardboardHead>().enabled = (false);
 			tex.text = "Controller: Touch";
 			joysticks.SetActive (true);
@@ -31,7 +32,6 @@ public class controlergui : MonoBehaviour {
 	}
 
 	public void controlers(){
-		// cont isn't set from the saved choice in Start, so the first toggle always picks touch.
 		cont = !cont;
 		if (cont == true) {
 			GetComponent<CardboardHead>().enabled = (false);
