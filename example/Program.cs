@@ -89,7 +89,9 @@ public static class Program {
 				}
 			}
 			GameObject player = Player ();
-			Console.WriteLine ("{0} at {1}, angles {2}, speed {3:F1}", player.name, player.transform.position, player.transform.eulerAngles, player.GetComponent<Rigidbody> ().velocity.magnitude);
+			if (player != null) {
+				Console.WriteLine ("{0} at {1}, angles {2}, speed {3:F1}", player.name, player.transform.position, player.transform.eulerAngles, player.GetComponent<Rigidbody> ().velocity.magnitude);
+			}
 			break;
 		case "prefs":
 			foreach (var saved in PlayerPrefs.saved) {
@@ -110,7 +112,7 @@ public static class Program {
 	}
 
 	static GameObject Player () {
-		return Engine.objects.First (o => o.name == "a" || o.name == "runner");
+		return Engine.objects.FirstOrDefault (o => o.name == "a" || o.name == "runner");
 	}
 
 	/// <summary>
@@ -213,7 +215,7 @@ public static class Program {
 		for (int i = 1; i <= 4; i++) {
 			GameObject spot = Make ("pos" + i);
 			spot.transform.position = new Vector3 (100 * i, 90 + 10 * i, 0);
-			spot.transform.rotation = Quaternion.Euler (0, 90 * i, 0);
+			spot.transform.rotation = Quaternion.Euler (0, 90 * (i - 1), 0);
 			Set (controller, "pos" + i, spot);
 		}
 		controller.tex = Label ("position");
