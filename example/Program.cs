@@ -83,9 +83,9 @@ public static class Program {
 			Engine.contacts.Remove (left);
 			break;
 		case "show":
-			foreach (GameObject o in Engine.objects.Where (o => o.activeSelf && o.GetComponent<Text> () != null)) {
-				if (o.GetComponent<Text> ().text != "") {
-					Console.WriteLine (o.GetComponent<Text> ().text);
+			foreach (Text text in Engine.objects.Where (o => o.activeSelf).Select (o => o.GetComponent<Text> ())) {
+				if (text != null && text.text != "") {
+					Console.WriteLine (text.text);
 				}
 			}
 			GameObject player = Player ();
