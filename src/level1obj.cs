@@ -16,12 +16,12 @@ public class level1obj : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// Counts are keyed per scene; "> 2" needs at least 3.
-		if (PlayerPrefs.GetInt("mostring"+ Application.loadedLevelName) > 2) {
+		// Counts are keyed per scene.
+		if (PlayerPrefs.GetInt("mostring"+ Application.loadedLevelName) >= 2) {
 			checker1 = true;
 			check1.text = "☑  Collect 2 rings in one run";
 		}
-		if (PlayerPrefs.GetInt ("loops"+ Application.loadedLevelName) > 2) {
+		if (PlayerPrefs.GetInt ("loops"+ Application.loadedLevelName) >= 2) {
 			checker2 = true;
 			check2.text = "☑  Loop twice in one run";
 		}

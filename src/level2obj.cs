@@ -19,11 +19,11 @@ public class level2obj : MonoBehaviour {
 	void Update () {
 	
 		// Keys end in the scene name, so each level reads its own records.
-		if(PlayerPrefs.GetInt("mostring"+ Application.loadedLevelName)>2){
+		if(PlayerPrefs.GetInt("mostring"+ Application.loadedLevelName)>=2){
 			checker1=true;
 			check1.text="☑  Collect 2 rings in one run";
 		}
-		if(PlayerPrefs.GetInt("loops"+ Application.loadedLevelName)>4){
+		if(PlayerPrefs.GetInt("loops"+ Application.loadedLevelName)>=4){
 			checker2=true;
 			check2.text="☑  Loop four times in one run";
 		}

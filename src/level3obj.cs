@@ -19,12 +19,12 @@ public class level3obj : MonoBehaviour {
 	void Update () {
 	
 	  // Best loop count saved for this scene.
-	  if(PlayerPrefs.GetInt("loops"+ Application.loadedLevelName) > 6){                
+	  if(PlayerPrefs.GetInt("loops"+ Application.loadedLevelName) >= 6){                
                     checker2=true;           
                     check2.text="☑  Loop six times in one run";
                 }
-                // This score key has no scene suffix, so it is one value shared by every level.
-                if(PlayerPrefs.GetInt("2highscore")>  6000){
+                // The autumn world's own score key, as groundcheck saves it.
+                if(PlayerPrefs.GetInt("3highscore")>  6000){
 			checker3=true;
 			check3.text="☑   Score over 6000 points in one run";
 		}

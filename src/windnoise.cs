@@ -17,7 +17,7 @@ public class windnoise : MonoBehaviour {
 		audio.volume=	riger.velocity.magnitude/50f;
 		// Turning more than 1 degree of yaw since the last frame raises the extra pitch in steps
 		// of 0.1.
-		if (Mathf.Abs(transform.eulerAngles.y - pitchangle)>1f) {
+		if (Mathf.Abs(Mathf.DeltaAngle(pitchangle, transform.eulerAngles.y))>1f) {
 			if(pitchadder<0.5f)
 			{
 				pitchadder=pitchadder+0.1f;

@@ -205,6 +205,18 @@ namespace UnityEngine {
 		public static float Abs (float f) {
 			return Math.Abs (f);
 		}
+
+		// The shortest turn from current to target, between -180 and 180 degrees.
+		public static float DeltaAngle (float current, float target) {
+			float delta = (target - current) % 360;
+			if (delta > 180) {
+				delta -= 360;
+			}
+			if (delta < -180) {
+				delta += 360;
+			}
+			return delta;
+		}
 	}
 
 	public static class Random {

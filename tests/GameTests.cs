@@ -164,7 +164,10 @@ public class GameTests {
 		Play ("load sglider", "frames 1");
 		Assert.Equal (1, PlayerPrefs.GetInt ("level3"));
 		PlayerPrefs.SetInt ("loopsaglider", 7);
-		Assert.Contains ("☑  Loop six times in one run", Play ("load aglider", "frames 1", "show"));
+		PlayerPrefs.SetInt ("3highscore", 6001);
+		string autumn = Play ("load aglider", "frames 1", "show");
+		Assert.Contains ("☑  Loop six times in one run", autumn);
+		Assert.Contains ("Score over 6000", autumn);
 	}
 
 	[Fact]
