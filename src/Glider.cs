@@ -41,9 +41,9 @@ public class Glider : MonoBehaviour
 			this.wing2.SetActive(false);
 			this.wing3.SetActive(false);
 			this.down = 20f;
-			ColorBlock colors = this.w1.colors;
-			colors.normalColor = Color.green;
-			this.w1.colors = colors;
+			ColorBlock colors1 = this.w1.colors;
+			colors1.normalColor = Color.green;
+			this.w1.colors = colors1;
 			ColorBlock colors2 = this.w2.colors;
 			colors2.normalColor = Color.clear;
 			this.w2.colors = colors2;
@@ -58,15 +58,15 @@ public class Glider : MonoBehaviour
 			this.wing1.SetActive(false);
 			this.wing3.SetActive(false);
 			this.down = 10f;
-			ColorBlock colors4 = this.w2.colors;
-			colors4.normalColor = Color.green;
-			this.w2.colors = colors4;
-			ColorBlock colors5 = this.w1.colors;
-			colors5.normalColor = Color.clear;
-			this.w1.colors = colors5;
-			ColorBlock colors6 = this.w3.colors;
-			colors6.normalColor = Color.clear;
-			this.w3.colors = colors6;
+			ColorBlock colors2 = this.w2.colors;
+			colors2.normalColor = Color.green;
+			this.w2.colors = colors2;
+			ColorBlock colors1 = this.w1.colors;
+			colors1.normalColor = Color.clear;
+			this.w1.colors = colors1;
+			ColorBlock colors3 = this.w3.colors;
+			colors3.normalColor = Color.clear;
+			this.w3.colors = colors3;
 		}
 		if (PlayerPrefs.GetInt("wing") == 3)
 		{
@@ -75,15 +75,15 @@ public class Glider : MonoBehaviour
 			this.wing3.SetActive(true);
 			this.wing2.SetActive(false);
 			this.wing1.SetActive(false);
-			ColorBlock colors7 = this.w3.colors;
-			colors7.normalColor = Color.green;
-			this.w3.colors = colors7;
-			ColorBlock colors8 = this.w1.colors;
-			colors8.normalColor = Color.clear;
-			this.w1.colors = colors8;
-			ColorBlock colors9 = this.w2.colors;
-			colors9.normalColor = Color.clear;
-			this.w2.colors = colors9;
+			ColorBlock colors3 = this.w3.colors;
+			colors3.normalColor = Color.green;
+			this.w3.colors = colors3;
+			ColorBlock colors1 = this.w1.colors;
+			colors1.normalColor = Color.clear;
+			this.w1.colors = colors1;
+			ColorBlock colors2 = this.w2.colors;
+			colors2.normalColor = Color.clear;
+			this.w2.colors = colors2;
 		}
 	}
 
@@ -98,9 +98,9 @@ public class Glider : MonoBehaviour
 		this.wing3.SetActive(false);
 		this.down = 20f;
 		PlayerPrefs.SetInt("wing", 1);
-		ColorBlock colors = this.w1.colors;
-		colors.normalColor = Color.green;
-		this.w1.colors = colors;
+		ColorBlock colors1 = this.w1.colors;
+		colors1.normalColor = Color.green;
+		this.w1.colors = colors1;
 		ColorBlock colors2 = this.w2.colors;
 		colors2.normalColor = Color.clear;
 		this.w2.colors = colors2;
@@ -117,12 +117,12 @@ public class Glider : MonoBehaviour
 		this.wing3.SetActive(false);
 		this.down = 10f;
 		PlayerPrefs.SetInt("wing", 2);
-		ColorBlock colors = this.w2.colors;
-		colors.normalColor = Color.green;
-		this.w2.colors = colors;
-		ColorBlock colors2 = this.w1.colors;
-		colors2.normalColor = Color.clear;
-		this.w1.colors = colors2;
+		ColorBlock colors2 = this.w2.colors;
+		colors2.normalColor = Color.green;
+		this.w2.colors = colors2;
+		ColorBlock colors1 = this.w1.colors;
+		colors1.normalColor = Color.clear;
+		this.w1.colors = colors1;
 		ColorBlock colors3 = this.w3.colors;
 		colors3.normalColor = Color.clear;
 		this.w3.colors = colors3;
@@ -136,15 +136,15 @@ public class Glider : MonoBehaviour
 		this.wing2.SetActive(false);
 		this.wing1.SetActive(false);
 		PlayerPrefs.SetInt("wing", 3);
-		ColorBlock colors = this.w3.colors;
-		colors.normalColor = Color.green;
-		this.w3.colors = colors;
-		ColorBlock colors2 = this.w1.colors;
+		ColorBlock colors3 = this.w3.colors;
+		colors3.normalColor = Color.green;
+		this.w3.colors = colors3;
+		ColorBlock colors1 = this.w1.colors;
+		colors1.normalColor = Color.clear;
+		this.w1.colors = colors1;
+		ColorBlock colors2 = this.w2.colors;
 		colors2.normalColor = Color.clear;
-		this.w1.colors = colors2;
-		ColorBlock colors3 = this.w2.colors;
-		colors3.normalColor = Color.clear;
-		this.w2.colors = colors3;
+		this.w2.colors = colors2;
 	}
 
 	private void Update()
@@ -153,47 +153,47 @@ public class Glider : MonoBehaviour
 
 	private void FixedUpdate()
 	{
-		float num = Input.GetAxis("Horizontal");
-		float num2 = Input.GetAxis("Vertical");
-		float num3 = Input.GetAxis("Yaw") / 8f;
+		float roll = Input.GetAxis("Horizontal");
+		float pitch = Input.GetAxis("Vertical");
+		float yaw = Input.GetAxis("Yaw") / 8f;
 		// Zero when the right axis is level; banked 45° upward gives 0.434, so yaw drifts with
 		// bank.
-		float num4 = (base.transform.right + Vector3.up).magnitude - 1.414214f;
-		num3 -= num4;
+		float bank = (base.transform.right + Vector3.up).magnitude - 1.414214f;
+		yaw -= bank;
 		// Below 1.4 the nose points more than about 91° from the direction of travel; zero
 		// velocity normalizes to zero, giving 1, so the pitch nudge also applies when still.
 		if ((base.transform.forward + base.GetComponent<Rigidbody>().velocity.normalized).magnitude < 1.4)
 		{
-			num2 += 0.3f;
+			pitch += 0.3f;
 		}
-		if (num2 != 0f)
+		if (pitch != 0f)
 		{
-			base.transform.Rotate(base.transform.right, num2 * Time.deltaTime * 40f, Space.World);
+			base.transform.Rotate(base.transform.right, pitch * Time.deltaTime * 40f, Space.World);
 		}
-		if (num != 0f)
+		if (roll != 0f)
 		{
-			base.transform.Rotate(base.transform.forward, num * Time.deltaTime * -40f, Space.World);
+			base.transform.Rotate(base.transform.forward, roll * Time.deltaTime * -40f, Space.World);
 		}
-		if (num3 != 0f)
+		if (yaw != 0f)
 		{
-			base.transform.Rotate(Vector3.up, num3 * Time.deltaTime * 60f, Space.World);
+			base.transform.Rotate(Vector3.up, yaw * Time.deltaTime * 60f, Space.World);
 		}
 		if (Input.GetButton("jump"))
 		{
 		}
 		base.GetComponent<Rigidbody>().velocity -= Vector3.up * Time.deltaTime * this.down;
 		// Velocity component along the glider's up axis.
-		Vector3 vector = base.GetComponent<Rigidbody>().velocity - Vector3.Exclude(base.transform.up, base.GetComponent<Rigidbody>().velocity);
-		this.fall = vector.magnitude;
-		base.GetComponent<Rigidbody>().velocity -= vector * Time.deltaTime;
+		Vector3 upVelocity = base.GetComponent<Rigidbody>().velocity - Vector3.Exclude(base.transform.up, base.GetComponent<Rigidbody>().velocity);
+		this.fall = upVelocity.magnitude;
+		base.GetComponent<Rigidbody>().velocity -= upVelocity * Time.deltaTime;
 		// Turns that component into forward speed; fall 10, forward 5, step 0.02 adds 0.04.
 		// Forward 0 would divide by zero.
-		base.GetComponent<Rigidbody>().velocity += vector.magnitude * base.transform.forward * Time.deltaTime / (float)this.forward;
-		Vector3 vector2 = base.GetComponent<Rigidbody>().velocity - Vector3.Exclude(base.transform.forward, base.GetComponent<Rigidbody>().velocity);
+		base.GetComponent<Rigidbody>().velocity += upVelocity.magnitude * base.transform.forward * Time.deltaTime / this.forward;
+		Vector3 forwardVelocity = base.GetComponent<Rigidbody>().velocity - Vector3.Exclude(base.transform.forward, base.GetComponent<Rigidbody>().velocity);
 		// Drag grows with speed squared: weak along forward, full strength sideways.
-		base.GetComponent<Rigidbody>().AddForce(-vector2 * vector2.magnitude * Time.deltaTime / 2000f);
-		Vector3 vector3 = base.GetComponent<Rigidbody>().velocity - Vector3.Exclude(base.transform.right, base.GetComponent<Rigidbody>().velocity);
-		base.GetComponent<Rigidbody>().AddForce(-vector3 * vector3.magnitude * Time.deltaTime);
+		base.GetComponent<Rigidbody>().AddForce(-forwardVelocity * forwardVelocity.magnitude * Time.deltaTime / 2000f);
+		Vector3 sideVelocity = base.GetComponent<Rigidbody>().velocity - Vector3.Exclude(base.transform.right, base.GetComponent<Rigidbody>().velocity);
+		base.GetComponent<Rigidbody>().AddForce(-sideVelocity * sideVelocity.magnitude * Time.deltaTime);
 	}
 
 	public void smallwing()
