@@ -17,9 +17,9 @@ public class rings : MonoBehaviour {
 	public void OnTriggerEnter(Collider col)
 	{
 		// Records this ring as passed under its object name, for any object entering the trigger.
-		PlayerPrefs.SetInt (this.gameObject.name.ToString(), 1);
+		PlayerPrefs.SetInt (this.gameObject.name, 1);
 		
-		Debug.Log (PlayerPrefs.GetInt (this.gameObject.name.ToString ()));
+		Debug.Log (PlayerPrefs.GetInt (this.gameObject.name));
 		Debug.Log (this.gameObject.name);
 		if (col.gameObject.name == "a") {
 				Debug.Log ("true");
