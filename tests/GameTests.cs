@@ -37,7 +37,7 @@ public class GameTests {
 		return Program.Find (name).transform.position;
 	}
 
-	// Job 1: the glider flies from its start point.
+	// The glider flies from its start point.
 	[Fact]
 	public void GliderFlies () {
 		Play ("load glider");
@@ -49,7 +49,7 @@ public class GameTests {
 		Assert.True (Script<Rigidbody> ("a").velocity.magnitude > 1);
 	}
 
-	// Job 2: the early sessions start on wing 2; later the saved wing stays.
+	// The early sessions start on wing 2; later the saved wing stays.
 	[Fact]
 	public void WingChoiceIsSavedAndKeptAfterTheFirstSessions () {
 		Play ("load glider", "press a wung1");
@@ -64,7 +64,7 @@ public class GameTests {
 		Assert.Equal ((3, 7f), (PlayerPrefs.GetInt ("wing"), Script<Glider> ("a").down));
 	}
 
-	// Job 3: proximity is banked on leaving the zone; a spin scores 360; the message hides.
+	// Proximity is banked on leaving the zone; a spin scores 360; the message hides.
 	[Fact]
 	public void SpinsAndProximityScore () {
 		Assert.Contains ("Proximity 10", Play ("load glider", "axis Horizontal 1", "frames 100", "enter terrain", "frames 10", "show"));
@@ -90,7 +90,7 @@ public class GameTests {
 		Assert.False (Program.Find ("proximity").activeSelf);
 	}
 
-	// Job 4: each ring scores more than the last and is saved as passed.
+	// Each ring scores more than the last and is saved as passed.
 	[Fact]
 	public void RingsScoreMoreEachTime () {
 		string first = Play ("load glider", "enter ring1", "show");
@@ -107,7 +107,7 @@ public class GameTests {
 		Assert.Equal (1, points.ringnum1);
 	}
 
-	// Job 5: a hard contact crashes, the results show, a click reloads the world.
+	// A hard contact crashes, the results show, a click reloads the world.
 	[Fact]
 	public void CrashShowsTheResultAndAClickReloads () {
 		string result = Play ("load glider", "frames 201", "enter ring1", "hit terrain 40", "frames 76", "show");
@@ -137,7 +137,7 @@ public class GameTests {
 		Assert.Equal ((500, 0), (PlayerPrefs.GetInt ("2highscore"), PlayerPrefs.GetInt ("highscore")));
 	}
 
-	// Job 6: the world's records are saved and shown; the ring counter counts the passed rings.
+	// The world's records are saved and shown; the ring counter counts the passed rings.
 	[Fact]
 	public void RecordsAreSavedAndShown () {
 		Play ("load glider", "axis Horizontal 1", "frames 100", "enter terrain", "frames 10", "leave terrain", "enter ring1", "frames 50");
@@ -148,7 +148,7 @@ public class GameTests {
 		Assert.Contains ("Total Rings Collected: 1 / 3", shown);
 	}
 
-	// Job 7: the objectives are ticked from the records, and all three unlock the next world.
+	// The objectives are ticked from the records, and all three unlock the next world.
 	[Fact]
 	public void ObjectivesUnlockTheNextWorld () {
 		PlayerPrefs.SetInt ("mostringglider", 3);
@@ -179,7 +179,7 @@ public class GameTests {
 		Assert.False (Program.Find ("newlevel").activeSelf);
 	}
 
-	// Job 8: the canvas sets the start position and camera for the next load, and loads worlds.
+	// The canvas sets the start position and camera for the next load, and loads worlds.
 	[Fact]
 	public void CanvasChoosesStartCameraAndWorld () {
 		PlayerPrefs.SetInt ("level2", 1);
@@ -204,7 +204,7 @@ public class GameTests {
 		Assert.False (Program.Find ("options").activeSelf);
 	}
 
-	// Job 9: the main menu shows the snow world once unlocked, pauses for its options, loads worlds.
+	// The main menu shows the snow world once unlocked, pauses for its options, loads worlds.
 	[Fact]
 	public void MenuLoadsWorlds () {
 		Play ("load menu", "frames 1");
@@ -220,7 +220,7 @@ public class GameTests {
 		Assert.Equal ("sglider", Application.loadedLevelName);
 	}
 
-	// Job 10: the controller choice switches head tracking and the joysticks, and is saved.
+	// The controller choice switches head tracking and the joysticks, and is saved.
 	[Fact]
 	public void ControllerChoiceIsSaved () {
 		Assert.Contains ("Joysticks", Play ("load glider", "press cam controlers", "show"));
@@ -236,7 +236,7 @@ public class GameTests {
 		Assert.True (Script<CardboardHead> ("cam").enabled);
 	}
 
-	// Job 11: the wind is louder with speed and higher while turning.
+	// The wind is louder with speed and higher while turning.
 	[Fact]
 	public void WindFollowsSpeedAndTurning () {
 		Play ("load glider", "frames 50");
@@ -247,7 +247,7 @@ public class GameTests {
 		Assert.True (audio.pitch > 1 + Script<Rigidbody> ("a").velocity.magnitude / 50f);
 	}
 
-	// Job 12: the runner runs, steers, jumps on a button or a touch, and falls back.
+	// The runner runs, steers, jumps on a button or a touch, and falls back.
 	[Fact]
 	public void RunnerRunsSteersAndJumps () {
 		Play ("load endlesswave", "frames 10");
@@ -260,7 +260,7 @@ public class GameTests {
 		Assert.True (Place ("runner").y > 0);
 	}
 
-	// Job 13: the stretched object keeps its scale.
+	// The stretched object keeps its scale.
 	[Fact]
 	public void StretchKeepsItsScale () {
 		Play ("load glider");
